@@ -22,7 +22,7 @@ namespace CommandLine_Interface
 			int deleteAfter = 0; int exitVal = 0;
 			// Directory of the executable, without the trailing backslash; the config and key
 			// files are looked up beside it.
-			string applicationPath = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf(@"\"));
+			string applicationPath = Path.GetDirectoryName(Application.ExecutablePath);
 			string configPath = applicationPath + @"\Routers.xml";
 			string keyPath = applicationPath + @"\Keys\Key.xml";
 

@@ -18,6 +18,7 @@ namespace CommandLine_Interface
 		private string ConfigLocation;
 		private string KeyLocation;
 		private bool ConfigUpdated = false;
+		private bool Exiting = false;
 		private int DeleteOldBackupDays = 0;
 		private System.Windows.Forms.Label CurrentRoutersLbl;
 		private System.Windows.Forms.Button AddHostBtn;
@@ -328,11 +329,11 @@ namespace CommandLine_Interface
                     {
                         editMe = (SharedClasses.Router)Routers[Routers.IndexOf(editMe)];
                         // Setting the address fires AddressBox_TextChanged, which fills the name
-                        // box; the assignment below then overwrites that name.
+                        // box; the assignment below then puts back the router's own name.
                         AddressBox.Text = editMe.HostAddress;
                         LogonPassBox.Text = "";
                         EnablePassBox.Text = "";
-                        BackupNameBox.Text = editMe.HostAddress + "@YYYY-MM-DD-HH-MM-SS.conf";
+                        BackupNameBox.Text = editMe.BackupName;
                         // The address stays locked during an edit so the saved router replaces the
                         // same entry; AddHostBtn_Click unlocks it again.
                         AddressBox.Enabled = false;
@@ -353,7 +354,12 @@ namespace CommandLine_Interface
 
         private void GUIApp_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            CloseProgram();
+            // Under Mono, Application.Exit raises Closing again; by then the prompt has been answered.
+            if (!Exiting)
+            {
+                CloseProgram();
+                e.Cancel = !Exiting;
+            }
         }
 
         private void NewPrvtKeyMnu_Click(object sender, System.EventArgs e)
@@ -570,16 +576,19 @@ namespace CommandLine_Interface
                         MessageBoxButtons.YesNoCancel, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
                     if (result == DialogResult.No)
                     {
+                        Exiting = true;
                         Application.Exit();
                     }
                     else if (result == DialogResult.Yes)
                     {
                         SaveMenu();
+                        Exiting = true;
                         Application.Exit();
                     }
                 }
                 else
                 {
+                    Exiting = true;
                     Application.Exit();
                 }
             }

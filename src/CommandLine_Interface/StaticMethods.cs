@@ -197,7 +197,7 @@ namespace CommandLine_Interface
 
 		private static void DeleteOld(SharedClasses.Router curRouter, int dob)
 		{
-			string AppDir = Application.ExecutablePath.Substring(0, Application.ExecutablePath.LastIndexOf("\\"));
+			string AppDir = Path.GetDirectoryName(Application.ExecutablePath);
 			string config = AppDir + @"\Routers.xml";
 			string saveDir = GlobalConfigValue(config, "Backup", "Directory") + @"\" + curRouter.HostAddress.Replace(".", "-");
 			if(GlobalConfigValue(config, "DeleteOldBackups", "Days") != "")
