@@ -30,7 +30,7 @@ namespace RouterBackup.Tests
 			return Ui.Named<TreeView>(window, "RouterListTree").Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
 		}
 
-		static string[] Router(string address, string logon = "cisco", string enable = "secret")
+		static string[] RouterFields(string address, string logon = "cisco", string enable = "secret")
 		{
 			return new[] { address, logon, enable };
 		}
@@ -54,7 +54,7 @@ namespace RouterBackup.Tests
 		{
 			string folder = Program.NewFolder(), backups = Path.Combine(folder, "backups");
 			string longConfiguration = Configuration("edge1", 45), shortConfiguration = Configuration("edge2", 3);
-			Program.Setup(folder, backups, new[] { Router("127.0.0.2"), Router("127.0.0.3"), Router("127.0.0.4", logon: "wrong"), Router("127.0.0.5", enable: "wrong") });
+			Program.Setup(folder, backups, new[] { RouterFields("127.0.0.2"), RouterFields("127.0.0.3"), RouterFields("127.0.0.4", logon: "wrong"), RouterFields("127.0.0.5", enable: "wrong") });
 			int exitCode;
 			string output;
 			using (new StandIn("127.0.0.2", longConfiguration))
@@ -63,7 +63,6 @@ namespace RouterBackup.Tests
 			using (new StandIn("127.0.0.5", shortConfiguration))
 				output = Program.Run(folder, "/backup", out exitCode);
 
-			Assert.Contains("Backing up (4/4)...", output);
 			Assert.Contains("Backing up (3/4)...\r\nInvalid logon password.\r\nBacking up (4/4)...\r\nInvalid enable password.\r\nFinished", output.Replace(Environment.NewLine, "\r\n"));
 			Assert.Equal(1, exitCode);
 			AssertBackedUp(backups, "127.0.0.2", longConfiguration);
@@ -84,7 +83,7 @@ namespace RouterBackup.Tests
 		public void Job3_BackupDeletesTheRoutersOlderBackups()
 		{
 			string folder = Program.NewFolder(), backups = Path.Combine(folder, "backups"), routerFolder = Path.Combine(backups, "127-0-0-6");
-			Program.Setup(folder, backups, new[] { Router("127.0.0.6") }, 1);
+			Program.Setup(folder, backups, new[] { RouterFields("127.0.0.6") }, 1);
 			Directory.CreateDirectory(routerFolder);
 			string old = Path.Combine(routerFolder, "127-0-0-6@old.conf"), recent = Path.Combine(routerFolder, "127-0-0-6@recent.conf");
 			File.WriteAllText(old, "");
@@ -105,7 +104,7 @@ namespace RouterBackup.Tests
 		public void Job4_MainWindowShowsTheSavedConfig()
 		{
 			string folder = Program.NewFolder();
-			Program.Setup(folder, "/srv/backups", new[] { Router("127.0.0.12"), Router("127.0.0.11") }, 1);
+			Program.Setup(folder, "/srv/backups", new[] { RouterFields("127.0.0.12"), RouterFields("127.0.0.11") }, 1);
 			Ui.Run(() =>
 			{
 				GUIApp window = Program.Window(folder);
@@ -148,7 +147,7 @@ namespace RouterBackup.Tests
 		public void Job6_EditRouterFillsTheFieldsWithTheRoutersOwnName()
 		{
 			string folder = Program.NewFolder();
-			Program.Setup(folder, "", new[] { Router("127.0.0.21") });
+			Program.Setup(folder, "", new[] { RouterFields("127.0.0.21") });
 			Ui.Run(() =>
 			{
 				GUIApp window = Program.Window(folder);
@@ -175,7 +174,7 @@ namespace RouterBackup.Tests
 		public void Job7_DeleteRouterYesAlsoDeletesItsBackupsNoOnlyTheEntryCancelNothing()
 		{
 			string folder = Program.NewFolder(), backups = Path.Combine(folder, "backups");
-			Program.Setup(folder, backups, new[] { Router("127.0.0.31"), Router("127.0.0.32"), Router("127.0.0.33") });
+			Program.Setup(folder, backups, new[] { RouterFields("127.0.0.31"), RouterFields("127.0.0.32"), RouterFields("127.0.0.33") });
 			foreach (string name in new[] { "127-0-0-31", "127-0-0-32", "127-0-0-33" })
 				Directory.CreateDirectory(Path.Combine(backups, name));
 			Ui.Run(() =>
@@ -198,7 +197,7 @@ namespace RouterBackup.Tests
 		{
 			string folder = Program.NewFolder(), backups = Path.Combine(folder, "backups");
 			string configuration = Configuration("edge7", 30);
-			Program.Setup(folder, backups, new[] { Router("127.0.0.7"), Router("127.0.0.8") });
+			Program.Setup(folder, backups, new[] { RouterFields("127.0.0.7"), RouterFields("127.0.0.8") });
 			Directory.CreateDirectory(backups);
 			using (new StandIn("127.0.0.7", configuration))
 				Ui.Run(() =>
@@ -218,7 +217,7 @@ namespace RouterBackup.Tests
 		{
 			string folder = Program.NewFolder(), backups = Path.Combine(folder, "backups");
 			string first = Configuration("edge9", 25), second = Configuration("edge10", 2);
-			Program.Setup(folder, backups, new[] { Router("127.0.0.9"), Router("127.0.0.10") });
+			Program.Setup(folder, backups, new[] { RouterFields("127.0.0.9"), RouterFields("127.0.0.10") });
 			using (new StandIn("127.0.0.9", first))
 			using (new StandIn("127.0.0.10", second))
 				Ui.Run(() =>
@@ -257,7 +256,7 @@ namespace RouterBackup.Tests
 		public void Job11_SaveConfigIsReadBackByTheNextStart()
 		{
 			string folder = Program.NewFolder(), config = folder + @"\Routers.xml";
-			Program.Setup(folder, "/srv/backups", new[] { Router("127.0.0.40", "l\u00f6gon \u20ac<1>", "en&able \"2\"") }, 1);
+			Program.Setup(folder, "/srv/backups", new[] { RouterFields("127.0.0.40", "l\u00f6gon \u20ac<1>", "en&able \"2\"") }, 1);
 			Router router = (Router)Assert.Single(StaticMethods.ReadConfig(config, folder + @"\Keys\Key.xml"));
 			Assert.Equal("127.0.0.40", router.HostAddress);
 			Assert.Equal("l\u00f6gon \u20ac<1>", router.getLogonPassword());
