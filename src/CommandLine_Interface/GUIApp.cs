@@ -96,7 +96,7 @@ namespace CommandLine_Interface
                     throw new Exception("You must specify a host, logon password, enable password, "
                         + " and backup file to add a router.");
                 }
-                if (!SharedClasses.FileIO.FileExists(KeyLocation)) // If key file does not exist, make them
+                if (!SharedClasses.FileIO.FileExists(KeyLocation) || SharedClasses.FileIO.fileSize(KeyLocation) == 0) // If key file does not exist or is empty, make them
                 {
                     CreatePrivateKey();               // generate one to continue
                 }
@@ -240,7 +240,8 @@ namespace CommandLine_Interface
 
 
                     // Beginning the backup task.
-                    foreach (SharedClasses.Router router in Routers)
+                    // A copy, since a router deleted from the tree during the run changes the list.
+                    foreach (SharedClasses.Router router in Routers.ToArray())
                     {
                         x++;
                         // Shows the position in the run, e.g. the second of five routers shows
@@ -475,9 +476,6 @@ namespace CommandLine_Interface
 
         private void menuItem8_Click(object sender, System.EventArgs e)
         {
-            // Marks the config as changed and clears every check before the dialog opens.
-            UncheckDeleteOptions(true);
-
             //Setup the 'Custom' Dialog
             CustomDeleteOldOption customDelOpt = new CustomDeleteOldOption();
             customDelOpt.FormBorderStyle = FormBorderStyle.FixedDialog;
@@ -513,7 +511,8 @@ namespace CommandLine_Interface
             if (result == DialogResult.OK)
             {
                 // Days are rebuilt as unit multiplier times the entered count; only an OK result
-                // changes the value and checks this item.
+                // marks the config as changed, clears every check, changes the value and checks this item.
+                UncheckDeleteOptions(true);
                 this.DeleteOldBackupDays = customDelOpt.getMultiplier() * Convert.ToInt32(customDelOpt.Time);
                 ((MenuItem)sender).Checked = true;
             }
@@ -582,8 +581,12 @@ namespace CommandLine_Interface
                     else if (result == DialogResult.Yes)
                     {
                         SaveMenu();
-                        Exiting = true;
-                        Application.Exit();
+                        // SaveMenu clears ConfigUpdated only when the config was written.
+                        if (!ConfigUpdated)
+                        {
+                            Exiting = true;
+                            Application.Exit();
+                        }
                     }
                 }
                 else
@@ -600,8 +603,8 @@ namespace CommandLine_Interface
         }
 
         /// <summary>
-        /// Returns false only when the user declines and no config file exists; otherwise a new key
-        /// is written to KeyLocation.
+        /// Returns false when the user declines, with an info message when no config file exists;
+        /// otherwise a new key is written to KeyLocation.
         /// </summary>
         private bool CreatePrivateKey()
         {
@@ -611,7 +614,7 @@ namespace CommandLine_Interface
             keyGeneration.StartPosition = FormStartPosition.CenterParent;
 
             DialogResult result = keyGeneration.ShowDialog();
-            // Declining is accepted silently when a config file already exists.
+            // Declining is accepted silently when a config file already exists, and keeps its key.
             if(result == DialogResult.No && !File.Exists(this.ConfigLocation))
             {
                 MessageBox.Show("Could not read config file.\r\n" +
@@ -619,6 +622,8 @@ namespace CommandLine_Interface
                     "To generate a private key file, select the File Menu, click New, and select Private Key", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return false;
             }
+            if(result == DialogResult.No)
+                return false;
             MessageBox.Show("This will begin to generate a private key.  The integrity of your key\r\n" +
             "is dependent on the amount of random data being generated on your machine.\r\n" +
             "While the key is being generated, please move your mouse around the screen.\r\n\r\n" +
@@ -872,12 +877,12 @@ namespace CommandLine_Interface
             using (System.IO.FileStream fs = System.IO.File.Open(this.KeyLocation, System.IO.FileMode.Create,
                 System.IO.FileAccess.Write, System.IO.FileShare.Read))
             {
-                XmlTextWriter myWriter = new XmlTextWriter(fs, System.Text.Encoding.ASCII);
+                XmlTextWriter myWriter = new XmlTextWriter(fs, System.Text.Encoding.GetEncoding(1252));
                 // The key file is one Private element whose Key and IV attributes hold the
-                // provider's key and IV bytes as ASCII text.
+                // provider's key and IV bytes as windows-1252 text, one character a byte.
                 myWriter.WriteStartElement("Private");
-                myWriter.WriteAttributeString("Key", System.Text.Encoding.ASCII.GetString(myProvider.Key));
-                myWriter.WriteAttributeString("IV", System.Text.Encoding.ASCII.GetString(myProvider.IV));
+                myWriter.WriteAttributeString("Key", System.Text.Encoding.GetEncoding(1252).GetString(myProvider.Key));
+                myWriter.WriteAttributeString("IV", System.Text.Encoding.GetEncoding(1252).GetString(myProvider.IV));
                 myWriter.WriteEndElement();
                 myWriter.WriteWhitespace("\r\n");
                 myWriter.Close();

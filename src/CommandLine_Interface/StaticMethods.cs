@@ -86,7 +86,7 @@ namespace CommandLine_Interface
 			}
 			else
 			{
-				receieveData = "Connection Failed!\n";
+				throw new Exception("Connection Failed!");
 			}
 			if(myTelnet != null && !myTelnet.CloseConnection())
 			{
@@ -109,8 +109,8 @@ namespace CommandLine_Interface
 				keyReader.XmlResolver = null;
 				if(keyReader.Read())
 				{					
-					retVal.Key = System.Text.Encoding.ASCII.GetBytes(keyReader["Key"]);
-					retVal.IV = System.Text.Encoding.ASCII.GetBytes(keyReader["IV"]);
+					retVal.Key = System.Text.Encoding.GetEncoding(1252).GetBytes(keyReader["Key"]);
+					retVal.IV = System.Text.Encoding.GetEncoding(1252).GetBytes(keyReader["IV"]);
 				}
 				keyReader.Close();
 			}

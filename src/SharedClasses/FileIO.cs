@@ -37,9 +37,10 @@ namespace SharedClasses
 		}
 		public static string readFile(string fileName, int offset, int count)
 		{
-			byte[] myValue = new byte[10000];
+			byte[] myValue = new byte[count];
 			FileStream fsmyValue = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.Read, 8, true);
-			fsmyValue.Read(myValue, 0, 10000);
+			fsmyValue.Position = offset;
+			fsmyValue.Read(myValue, 0, count);
 			fsmyValue.Close();
 			string retVal = System.Text.Encoding.ASCII.GetString(myValue).Replace("\x0", "");
 			return retVal;
@@ -47,8 +48,8 @@ namespace SharedClasses
 		public static void writeFile(string fileName, string data)
 		{
 			//Make sure directory exists
-			string directory = fileName.Substring(0, fileName.LastIndexOf('\\'));
-			if(!Directory.Exists(directory))
+			string directory = fileName.Substring(0, Math.Max(0, fileName.LastIndexOfAny(new char[] {'\\', '/'})));
+			if(directory != "" && !Directory.Exists(directory))
 			{
 				Directory.CreateDirectory(directory);
 			}

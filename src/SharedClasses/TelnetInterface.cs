@@ -49,8 +49,8 @@ namespace SharedClasses
 		public string receiveData()
 		{
 			byte[] bytes = new byte[10000];
-			socket.Receive(bytes);
-			string marshalMe = Encoding.ASCII.GetString(bytes);
+			int received = socket.Receive(bytes);
+			string marshalMe = Encoding.ASCII.GetString(bytes, 0, received);
 			return marshalMe.Replace("\b", "");
 		}
 		

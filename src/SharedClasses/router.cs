@@ -57,7 +57,7 @@ namespace SharedClasses
 		
 		public override int GetHashCode()
 		{
-			return base.GetHashCode();
+			return this.HostAddress.GetHashCode();
 		}
 		
 		public override bool Equals(object obj)
@@ -71,7 +71,7 @@ namespace SharedClasses
 
 		public static bool operator ==(Router left, Router right)
 		{
-			return left.Equals(right);
+			return Object.Equals(left, right);
 		}
 
 		public static bool operator !=(Router left, Router right)

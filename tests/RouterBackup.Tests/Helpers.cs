@@ -61,10 +61,18 @@ namespace RouterBackup.Tests
 				answers.Enqueue(step);
 		}
 
-		// Presses a dialog's button once the timer has returned, so that a dialog it opens is answered too.
+		// Presses a dialog's button once the timer has returned, so that a dialog it opens is answered too;
+		// a dialog without that button, one the test did not expect, is closed.
 		public static Action<Form> Press(string button)
 		{
-			return f => f.BeginInvoke((Action)(() => Find<Button>(f, b => b.Text == button).PerformClick()));
+			return f => f.BeginInvoke((Action)(() =>
+			{
+				Button found = Find<Button>(f, b => b.Text == button);
+				if (found != null)
+					found.PerformClick();
+				else
+					f.Close();
+			}));
 		}
 
 		public static T Find<T>(Control parent, Func<T, bool> match) where T : Control

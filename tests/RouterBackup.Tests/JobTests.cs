@@ -126,6 +126,8 @@ namespace RouterBackup.Tests
 			Ui.Run(() =>
 			{
 				GUIApp window = Program.Window(folder);
+				// File > Save Config before the first router leaves an empty key file; Save Router still makes the key.
+				Program.Menu(window, 0, 1).PerformClick();
 				Ui.Answer(Ui.Press("OK"));
 				Program.SaveRouter(window, "127.0.0.20", "", "b");
 				Assert.Equal(new[] { "Error" }, Ui.Seen);
@@ -246,10 +248,20 @@ namespace RouterBackup.Tests
 
 				Ui.Answer(Ui.Press("Yes"), Ui.Press("OK"));
 				Program.Menu(window, 0, 0, 0).PerformClick();
-				Assert.Equal(new[] { "KeyGeneration", "Info", "KeyGeneration", "Info" }, Ui.Seen);
+				Program.Menu(window, 0, 1).PerformClick();
+				byte[] saved = File.ReadAllBytes(key);
+
+				// With a config file, No keeps the key its passwords are encrypted with.
+				Ui.Answer(Ui.Press("No"));
+				Program.Menu(window, 0, 0, 0).PerformClick();
+				Assert.Equal(saved, File.ReadAllBytes(key));
+				Assert.Equal(new[] { "KeyGeneration", "Info", "KeyGeneration", "Info", "KeyGeneration" }, Ui.Seen);
 				window.Dispose();
 			});
-			Assert.Equal(24, StaticMethods.GetProvider(key).Key.Length);
+			byte[] keyBytes = StaticMethods.GetProvider(key).Key;
+			Assert.Equal(24, keyBytes.Length);
+			// The key is saved whole, its bytes above 127 too.
+			Assert.Contains(keyBytes, b => b > 127);
 		}
 
 		[Fact]
@@ -302,6 +314,25 @@ namespace RouterBackup.Tests
 				window.BeginInvoke((Action)window.Close);
 				Application.Run(window);
 				Assert.Equal(new[] { "Warning" }, Ui.Seen);
+			});
+			Assert.Equal("3", StaticMethods.GlobalConfigValue(config, "DeleteOldBackups", "Days"));
+			// That save left an empty key file, so the next one fails: Yes then keeps the window open.
+			Ui.Run(() =>
+			{
+				GUIApp window = Program.Window(folder);
+				Program.Menu(window, 1, 0, 2).PerformClick();
+				bool openAfterFailedSave = false;
+				Ui.Answer(Ui.Press("Yes"), Ui.Press("OK"), Ui.Press("No"));
+				window.BeginInvoke((Action)(() =>
+				{
+					window.Close();
+					openAfterFailedSave = window.Visible;
+					if (openAfterFailedSave)
+						Program.Menu(window, 0, 2).PerformClick();
+				}));
+				Application.Run(window);
+				Assert.True(openAfterFailedSave);
+				Assert.Equal(new[] { "Warning", "Error", "Warning" }, Ui.Seen);
 			});
 			Assert.Equal("3", StaticMethods.GlobalConfigValue(config, "DeleteOldBackups", "Days"));
 		}
