@@ -603,8 +603,8 @@ namespace CommandLine_Interface
         }
 
         /// <summary>
-        /// Returns false when the user declines, with an info message when no config file exists;
-        /// otherwise a new key is written to KeyLocation.
+        /// Returns false when the user declines, with an info message when no config file exists, or
+        /// closes the dialog while one exists; otherwise a new key is written to KeyLocation.
         /// </summary>
         private bool CreatePrivateKey()
         {
@@ -622,7 +622,7 @@ namespace CommandLine_Interface
                     "To generate a private key file, select the File Menu, click New, and select Private Key", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return false;
             }
-            if(result == DialogResult.No)
+            if(result != DialogResult.Yes && File.Exists(this.ConfigLocation))
                 return false;
             MessageBox.Show("This will begin to generate a private key.  The integrity of your key\r\n" +
             "is dependent on the amount of random data being generated on your machine.\r\n" +

@@ -251,11 +251,12 @@ namespace RouterBackup.Tests
 				Program.Menu(window, 0, 1).PerformClick();
 				byte[] saved = File.ReadAllBytes(key);
 
-				// With a config file, No keeps the key its passwords are encrypted with.
+				// With a config file, No keeps the key its passwords are encrypted with, and so does closing the dialog.
 				Ui.Answer(Ui.Press("No"));
 				Program.Menu(window, 0, 0, 0).PerformClick();
+				Program.Menu(window, 0, 0, 0).PerformClick();
 				Assert.Equal(saved, File.ReadAllBytes(key));
-				Assert.Equal(new[] { "KeyGeneration", "Info", "KeyGeneration", "Info", "KeyGeneration" }, Ui.Seen);
+				Assert.Equal(new[] { "KeyGeneration", "Info", "KeyGeneration", "Info", "KeyGeneration", "KeyGeneration" }, Ui.Seen);
 				window.Dispose();
 			});
 			byte[] keyBytes = StaticMethods.GetProvider(key).Key;
