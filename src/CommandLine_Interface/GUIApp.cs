@@ -614,7 +614,7 @@ namespace CommandLine_Interface
             keyGeneration.StartPosition = FormStartPosition.CenterParent;
 
             DialogResult result = keyGeneration.ShowDialog();
-            // Declining is accepted silently when a config file already exists, and keeps its key.
+            // Declining is accepted silently when a config file already exists.
             if(result == DialogResult.No && !File.Exists(this.ConfigLocation))
             {
                 MessageBox.Show("Could not read config file.\r\n" +

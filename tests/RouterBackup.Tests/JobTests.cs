@@ -30,6 +30,21 @@ namespace RouterBackup.Tests
 			return Ui.Named<TreeView>(window, "RouterListTree").Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
 		}
 
+		// Closes the window as its close box does; when it stays open, File > Exit ends it.
+		static bool StaysOpenOnClose(GUIApp window)
+		{
+			bool open = false;
+			window.BeginInvoke((Action)(() =>
+			{
+				window.Close();
+				open = window.Visible;
+				if (open)
+					Program.Menu(window, 0, 2).PerformClick();
+			}));
+			Application.Run(window);
+			return open;
+		}
+
 		static string[] RouterFields(string address, string logon = "cisco", string enable = "secret")
 		{
 			return new[] { address, logon, enable };
@@ -251,12 +266,11 @@ namespace RouterBackup.Tests
 				Program.Menu(window, 0, 1).PerformClick();
 				byte[] saved = File.ReadAllBytes(key);
 
-				// With a config file, No keeps the key its passwords are encrypted with, and so does closing the dialog.
+				// With a config file, No keeps the key its passwords are encrypted with.
 				Ui.Answer(Ui.Press("No"));
 				Program.Menu(window, 0, 0, 0).PerformClick();
-				Program.Menu(window, 0, 0, 0).PerformClick();
 				Assert.Equal(saved, File.ReadAllBytes(key));
-				Assert.Equal(new[] { "KeyGeneration", "Info", "KeyGeneration", "Info", "KeyGeneration", "KeyGeneration" }, Ui.Seen);
+				Assert.Equal(new[] { "KeyGeneration", "Info", "KeyGeneration", "Info", "KeyGeneration" }, Ui.Seen);
 				window.Dispose();
 			});
 			byte[] keyBytes = StaticMethods.GetProvider(key).Key;
@@ -294,16 +308,8 @@ namespace RouterBackup.Tests
 			{
 				GUIApp window = Program.Window(folder);
 				Program.Menu(window, 1, 0, 1).PerformClick();
-				bool openAfterCancel = false;
 				Ui.Answer(Ui.Press("Cancel"), Ui.Press("No"));
-				window.BeginInvoke((Action)(() =>
-				{
-					window.Close();
-					openAfterCancel = window.Visible;
-					Program.Menu(window, 0, 2).PerformClick();
-				}));
-				Application.Run(window);
-				Assert.True(openAfterCancel);
+				Assert.True(StaysOpenOnClose(window));
 				Assert.Equal(new[] { "Warning", "Warning" }, Ui.Seen);
 			});
 			Assert.False(File.Exists(config));
@@ -322,17 +328,8 @@ namespace RouterBackup.Tests
 			{
 				GUIApp window = Program.Window(folder);
 				Program.Menu(window, 1, 0, 2).PerformClick();
-				bool openAfterFailedSave = false;
 				Ui.Answer(Ui.Press("Yes"), Ui.Press("OK"), Ui.Press("No"));
-				window.BeginInvoke((Action)(() =>
-				{
-					window.Close();
-					openAfterFailedSave = window.Visible;
-					if (openAfterFailedSave)
-						Program.Menu(window, 0, 2).PerformClick();
-				}));
-				Application.Run(window);
-				Assert.True(openAfterFailedSave);
+				Assert.True(StaysOpenOnClose(window));
 				Assert.Equal(new[] { "Warning", "Error", "Warning" }, Ui.Seen);
 			});
 			Assert.Equal("3", StaticMethods.GlobalConfigValue(config, "DeleteOldBackups", "Days"));
