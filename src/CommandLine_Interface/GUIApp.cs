@@ -51,14 +51,14 @@ namespace CommandLine_Interface
         private System.Windows.Forms.MenuItem NewPrvtKeyMnu;
 		private System.Windows.Forms.MenuItem OptionsMnu;
 		private System.Windows.Forms.MenuItem DeleteOldMnu;
-		private System.Windows.Forms.MenuItem menuItem1;
-		private System.Windows.Forms.MenuItem menuItem2;
-		private System.Windows.Forms.MenuItem menuItem3;
-		private System.Windows.Forms.MenuItem menuItem4;
-		private System.Windows.Forms.MenuItem menuItem5;
-		private System.Windows.Forms.MenuItem menuItem6;
-		private System.Windows.Forms.MenuItem menuItem7;
-		private System.Windows.Forms.MenuItem menuItem8;
+		private System.Windows.Forms.MenuItem Delete3DaysMnu;
+		private System.Windows.Forms.MenuItem Delete5DaysMnu;
+		private System.Windows.Forms.MenuItem Delete1WeekMnu;
+		private System.Windows.Forms.MenuItem Delete2WeeksMnu;
+		private System.Windows.Forms.MenuItem Delete3WeeksMnu;
+		private System.Windows.Forms.MenuItem Delete4WeeksMnu;
+		private System.Windows.Forms.MenuItem DeleteNeverMnu;
+		private System.Windows.Forms.MenuItem DeleteCustomMnu;
 
 		/// <summary>
 		/// Required designer variable.
@@ -422,7 +422,7 @@ namespace CommandLine_Interface
 
         
         #region Delete Old Options checks
-        private void menuItem1_Click(object sender, System.EventArgs e)
+        private void Delete3DaysMnu_Click(object sender, System.EventArgs e)
         {
             // Each preset clears all checks, marks the config as changed, stores its day count and
             // checks itself, so exactly one option stays checked.
@@ -431,42 +431,42 @@ namespace CommandLine_Interface
             ((MenuItem)sender).Checked = true;
         }
 
-        private void menuItem2_Click(object sender, System.EventArgs e)
+        private void Delete5DaysMnu_Click(object sender, System.EventArgs e)
         {
             UncheckDeleteOptions(true);
             this.DeleteOldBackupDays = 5;
             ((MenuItem)sender).Checked = true;
         }
 
-        private void menuItem3_Click(object sender, System.EventArgs e)
+        private void Delete1WeekMnu_Click(object sender, System.EventArgs e)
         {
             UncheckDeleteOptions(true);
             this.DeleteOldBackupDays = 7;
             ((MenuItem)sender).Checked = true;
         }
 
-        private void menuItem4_Click(object sender, System.EventArgs e)
+        private void Delete2WeeksMnu_Click(object sender, System.EventArgs e)
         {
             UncheckDeleteOptions(true);
             this.DeleteOldBackupDays = 14;
             ((MenuItem)sender).Checked = true;
         }
 
-        private void menuItem5_Click(object sender, System.EventArgs e)
+        private void Delete3WeeksMnu_Click(object sender, System.EventArgs e)
         {
             UncheckDeleteOptions(true);
             this.DeleteOldBackupDays = 21;
             ((MenuItem)sender).Checked = true;
         }
 
-        private void menuItem6_Click(object sender, System.EventArgs e)
+        private void Delete4WeeksMnu_Click(object sender, System.EventArgs e)
         {
             UncheckDeleteOptions(true);
             this.DeleteOldBackupDays = 28;
             ((MenuItem)sender).Checked = true;
         }
 
-        private void menuItem7_Click(object sender, System.EventArgs e)
+        private void DeleteNeverMnu_Click(object sender, System.EventArgs e)
         {
             UncheckDeleteOptions(true);
             // Zero days is the "never" option.
@@ -474,7 +474,7 @@ namespace CommandLine_Interface
             ((MenuItem)sender).Checked = true;
         }
 
-        private void menuItem8_Click(object sender, System.EventArgs e)
+        private void DeleteCustomMnu_Click(object sender, System.EventArgs e)
         {
             //Setup the 'Custom' Dialog
             CustomDeleteOldOption customDelOpt = new CustomDeleteOldOption();
@@ -809,14 +809,14 @@ namespace CommandLine_Interface
             // True marks the settings as unsaved; the int overload passes false so loading
             // settings at startup does not trigger the exit prompt.
             this.ConfigUpdated = update;    // updates the config file or not
-            menuItem1.Checked = false;
-            menuItem2.Checked = false;
-            menuItem3.Checked = false;
-            menuItem4.Checked = false;
-            menuItem5.Checked = false;
-            menuItem6.Checked = false;
-            menuItem7.Checked = false;
-            menuItem8.Checked = false;
+            Delete3DaysMnu.Checked = false;
+            Delete5DaysMnu.Checked = false;
+            Delete1WeekMnu.Checked = false;
+            Delete2WeeksMnu.Checked = false;
+            Delete3WeeksMnu.Checked = false;
+            Delete4WeeksMnu.Checked = false;
+            DeleteNeverMnu.Checked = false;
+            DeleteCustomMnu.Checked = false;
         }
 
         /// <summary>
@@ -832,35 +832,35 @@ namespace CommandLine_Interface
             switch (dob)
             {
                 case 0:
-                    menuItem7.Checked = true;
+                    DeleteNeverMnu.Checked = true;
                     break;
 
                 case 3:
-                    menuItem1.Checked = true;
+                    Delete3DaysMnu.Checked = true;
                     break;
 
                 case 5:
-                    menuItem2.Checked = true;
+                    Delete5DaysMnu.Checked = true;
                     break;
 
                 case 7:
-                    menuItem3.Checked = true;
+                    Delete1WeekMnu.Checked = true;
                     break;
 
                 case 14:
-                    menuItem4.Checked = true;
+                    Delete2WeeksMnu.Checked = true;
                     break;
 
                 case 21:
-                    menuItem5.Checked = true;
+                    Delete3WeeksMnu.Checked = true;
                     break;
 
                 case 28:
-                    menuItem6.Checked = true;
+                    Delete4WeeksMnu.Checked = true;
                     break;
 
                 default:
-                    menuItem8.Checked = true;
+                    DeleteCustomMnu.Checked = true;
                     break;
             }
         }
@@ -911,14 +911,14 @@ namespace CommandLine_Interface
         this.ExitMnu = new System.Windows.Forms.MenuItem();
         this.OptionsMnu = new System.Windows.Forms.MenuItem();
         this.DeleteOldMnu = new System.Windows.Forms.MenuItem();
-        this.menuItem7 = new System.Windows.Forms.MenuItem();
-        this.menuItem1 = new System.Windows.Forms.MenuItem();
-        this.menuItem2 = new System.Windows.Forms.MenuItem();
-        this.menuItem3 = new System.Windows.Forms.MenuItem();
-        this.menuItem4 = new System.Windows.Forms.MenuItem();
-        this.menuItem5 = new System.Windows.Forms.MenuItem();
-        this.menuItem6 = new System.Windows.Forms.MenuItem();
-        this.menuItem8 = new System.Windows.Forms.MenuItem();
+        this.DeleteNeverMnu = new System.Windows.Forms.MenuItem();
+        this.Delete3DaysMnu = new System.Windows.Forms.MenuItem();
+        this.Delete5DaysMnu = new System.Windows.Forms.MenuItem();
+        this.Delete1WeekMnu = new System.Windows.Forms.MenuItem();
+        this.Delete2WeeksMnu = new System.Windows.Forms.MenuItem();
+        this.Delete3WeeksMnu = new System.Windows.Forms.MenuItem();
+        this.Delete4WeeksMnu = new System.Windows.Forms.MenuItem();
+        this.DeleteCustomMnu = new System.Windows.Forms.MenuItem();
         this.HelpMnu = new System.Windows.Forms.MenuItem();
         this.AboutSSMnu = new System.Windows.Forms.MenuItem();
         this.AboutRBMnu = new System.Windows.Forms.MenuItem();
@@ -1067,63 +1067,63 @@ namespace CommandLine_Interface
         // 
         this.DeleteOldMnu.Index = 0;
         this.DeleteOldMnu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-        this.menuItem7,
-        this.menuItem1,
-        this.menuItem2,
-        this.menuItem3,
-        this.menuItem4,
-        this.menuItem5,
-        this.menuItem6,
-        this.menuItem8});
+        this.DeleteNeverMnu,
+        this.Delete3DaysMnu,
+        this.Delete5DaysMnu,
+        this.Delete1WeekMnu,
+        this.Delete2WeeksMnu,
+        this.Delete3WeeksMnu,
+        this.Delete4WeeksMnu,
+        this.DeleteCustomMnu});
         this.DeleteOldMnu.Text = "Delete Backups older...";
         // 
-        // menuItem7
+        // DeleteNeverMnu
         // 
-        this.menuItem7.Index = 0;
-        this.menuItem7.Text = "...never";
-        this.menuItem7.Click += new System.EventHandler(this.menuItem7_Click);
+        this.DeleteNeverMnu.Index = 0;
+        this.DeleteNeverMnu.Text = "...never";
+        this.DeleteNeverMnu.Click += new System.EventHandler(this.DeleteNeverMnu_Click);
         // 
-        // menuItem1
+        // Delete3DaysMnu
         // 
-        this.menuItem1.Index = 1;
-        this.menuItem1.Text = "...than 3 days";
-        this.menuItem1.Click += new System.EventHandler(this.menuItem1_Click);
+        this.Delete3DaysMnu.Index = 1;
+        this.Delete3DaysMnu.Text = "...than 3 days";
+        this.Delete3DaysMnu.Click += new System.EventHandler(this.Delete3DaysMnu_Click);
         // 
-        // menuItem2
+        // Delete5DaysMnu
         // 
-        this.menuItem2.Index = 2;
-        this.menuItem2.Text = "...than 5 days";
-        this.menuItem2.Click += new System.EventHandler(this.menuItem2_Click);
+        this.Delete5DaysMnu.Index = 2;
+        this.Delete5DaysMnu.Text = "...than 5 days";
+        this.Delete5DaysMnu.Click += new System.EventHandler(this.Delete5DaysMnu_Click);
         // 
-        // menuItem3
+        // Delete1WeekMnu
         // 
-        this.menuItem3.Index = 3;
-        this.menuItem3.Text = "...than 1 week";
-        this.menuItem3.Click += new System.EventHandler(this.menuItem3_Click);
+        this.Delete1WeekMnu.Index = 3;
+        this.Delete1WeekMnu.Text = "...than 1 week";
+        this.Delete1WeekMnu.Click += new System.EventHandler(this.Delete1WeekMnu_Click);
         // 
-        // menuItem4
+        // Delete2WeeksMnu
         // 
-        this.menuItem4.Index = 4;
-        this.menuItem4.Text = "...than 2 weeks";
-        this.menuItem4.Click += new System.EventHandler(this.menuItem4_Click);
+        this.Delete2WeeksMnu.Index = 4;
+        this.Delete2WeeksMnu.Text = "...than 2 weeks";
+        this.Delete2WeeksMnu.Click += new System.EventHandler(this.Delete2WeeksMnu_Click);
         // 
-        // menuItem5
+        // Delete3WeeksMnu
         // 
-        this.menuItem5.Index = 5;
-        this.menuItem5.Text = "...than 3 weeks";
-        this.menuItem5.Click += new System.EventHandler(this.menuItem5_Click);
+        this.Delete3WeeksMnu.Index = 5;
+        this.Delete3WeeksMnu.Text = "...than 3 weeks";
+        this.Delete3WeeksMnu.Click += new System.EventHandler(this.Delete3WeeksMnu_Click);
         // 
-        // menuItem6
+        // Delete4WeeksMnu
         // 
-        this.menuItem6.Index = 6;
-        this.menuItem6.Text = "...than 4 weeks";
-        this.menuItem6.Click += new System.EventHandler(this.menuItem6_Click);
+        this.Delete4WeeksMnu.Index = 6;
+        this.Delete4WeeksMnu.Text = "...than 4 weeks";
+        this.Delete4WeeksMnu.Click += new System.EventHandler(this.Delete4WeeksMnu_Click);
         // 
-        // menuItem8
+        // DeleteCustomMnu
         // 
-        this.menuItem8.Index = 7;
-        this.menuItem8.Text = "...custom";
-        this.menuItem8.Click += new System.EventHandler(this.menuItem8_Click);
+        this.DeleteCustomMnu.Index = 7;
+        this.DeleteCustomMnu.Text = "...custom";
+        this.DeleteCustomMnu.Click += new System.EventHandler(this.DeleteCustomMnu_Click);
         // 
         // HelpMnu
         // 
