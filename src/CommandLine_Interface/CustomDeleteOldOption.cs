@@ -7,7 +7,7 @@ namespace CommandLine_Interface
 {
 	public class CustomDeleteOldOption : System.Windows.Forms.Form
 	{
-		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.Label OlderThanLbl;
 		private System.Windows.Forms.RadioButton daysRad;
 		private System.Windows.Forms.RadioButton monthsrad;
 		private System.Windows.Forms.RadioButton WeeksRad;
@@ -124,7 +124,7 @@ namespace CommandLine_Interface
 		/// </summary>
 		private void InitializeComponent()
 		{
-			this.label1 = new System.Windows.Forms.Label();
+			this.OlderThanLbl = new System.Windows.Forms.Label();
 			this.TimeBox = new System.Windows.Forms.TextBox();
 			this.daysRad = new System.Windows.Forms.RadioButton();
 			this.WeeksRad = new System.Windows.Forms.RadioButton();
@@ -136,13 +136,13 @@ namespace CommandLine_Interface
 			this.TimeSelectorGrp.SuspendLayout();
 			this.SuspendLayout();
 			// 
-			// label1
+			// OlderThanLbl
 			// 
-			this.label1.Location = new System.Drawing.Point(8, 8);
-			this.label1.Name = "label1";
-			this.label1.Size = new System.Drawing.Size(184, 32);
-			this.label1.TabIndex = 0;
-			this.label1.Text = "Delete saved router configs that are older than";
+			this.OlderThanLbl.Location = new System.Drawing.Point(8, 8);
+			this.OlderThanLbl.Name = "OlderThanLbl";
+			this.OlderThanLbl.Size = new System.Drawing.Size(184, 32);
+			this.OlderThanLbl.TabIndex = 0;
+			this.OlderThanLbl.Text = "Delete saved router configs that are older than";
 			// 
 			// TimeBox
 			// 
@@ -223,7 +223,7 @@ namespace CommandLine_Interface
 			this.Controls.AddRange(new System.Windows.Forms.Control[] {this.OKBtn, this.CancelBtn, 
 																		  this.TimeSelectorGrp, 
 																		  this.TimeBox, 
-																		  this.label1});
+																		  this.OlderThanLbl});
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
