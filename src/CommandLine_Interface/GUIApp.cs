@@ -783,7 +783,7 @@ namespace CommandLine_Interface
                     // Write out the Router info.
                     for (int x = 0; x < Routers.Count; x++)
                     {
-                        ((SharedClasses.Router)Routers[x]).deserialize(fs, myWriter);
+                        ((SharedClasses.Router)Routers[x]).serialize(fs, myWriter);
                     }
                     EndConfig(fs, myWriter);
                     fs.Close();

@@ -139,7 +139,7 @@ namespace SharedClasses
 		}
 		#endregion
 
-		public bool deserialize(FileStream fs, XmlTextWriter myWriter)
+		public bool serialize(FileStream fs, XmlTextWriter myWriter)
 		{
 			myWriter.WriteWhitespace("  ");
 			myWriter.WriteStartElement("Router");
